@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using UnityEngine.Advertisements;
 
 /// <summary>
 /// Drives the in-game HUD and the pause, game-over and mission-complete panels. State is kept in
@@ -217,7 +218,16 @@ public class GuiController : MonoBehaviour {
 				PlayerSelection_Script.loadedLevelName = "Menu";
 				loadingPanel.SetActive (true);
 			} else if (btnName == "DoubleCoins"){
+				ShowOptions options = new ShowOptions();
+				options.resultCallback = HandleShowResult;
+				Advertisement.Show(placementID, options);
 			}
+		}
+	}
+
+	void HandleShowResult(ShowResult result){
+		if (result == ShowResult.Finished) {
+			adReward ();
 		}
 	}
 

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using StartApp;
+using UnityEngine.Advertisements;
 /// <summary>
 /// Main menu controller. Ads go through a scene object named "admob" using SendMessage, so that
 /// object must exist whenever these methods run; GameObject.Find returns null otherwise.
@@ -229,9 +230,24 @@ public class MainMenu_Script : MonoBehaviour
         ButtonClick();
         cashAdded = int.Parse(bonusPoints);
         if (string.IsNullOrEmpty(zoneId)) { zoneId = null; }
+        ShowOptions options = new ShowOptions();
+        options.resultCallback = HandleShowResult;
+        Advertisement.Show(zoneId, options);
 
 
 
+    }
+    private void HandleShowResult(ShowResult result)
+    {
+        if (result == ShowResult.Finished)
+        {
+            PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + cashAdded);
+            Congratulaion();
+        }
+        else
+        {
+            VideoNotShow();
+        }
     }
     public void VideoNotShow()
     {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
+using UnityEngine.Advertisements;
 
 /// <summary>
 /// Chooses the menu or the selection panel at start, based on the static dogSelection flag.
@@ -58,6 +59,9 @@ public class SliderController : MonoBehaviour {
         // int.Parse throws a FormatException on a non-integer argument.
         cashAdded = int.Parse(bonusPoints);
         if (string.IsNullOrEmpty(zoneId)) { zoneId = null; }
+        ShowOptions options = new ShowOptions();
+        options.resultCallback = HandleShowResult;
+        Advertisement.Show(zoneId, options);
 
 
 
@@ -70,8 +74,16 @@ public class SliderController : MonoBehaviour {
 		gos_Cong.SetActive (false);
 		gos_buyFailPanel.SetActive (false);
 	}
+	void HandleShowResult(ShowResult result){
+		if (result == ShowResult.Finished) {
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + cashAdded);
+			Congratulaion ();
+		} else {
+			VideoNotShow ();
+		}
+	}
 	void VideoNotShow(){
         Debug.Log("Xarr Sa");
-		gos_VideoNotAvaiable.SetActive (false);
+		gos_VideoNotAvaiable.SetActive (true);
 	}
 }

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
+using UnityEngine.Advertisements;
 /// <summary>
 /// Shop screen: buys weapons and health upgrades with coins stored in PlayerPrefs, and plays an
 /// interstitial ad and a click sound on most buttons.
@@ -379,6 +380,29 @@ public class WeaponCaches : MonoBehaviour
 		else
 		{
 			Debug.Log("currentSelectedGameObject is null");
+		}
+	}
+	/// <summary>
+	/// int.Parse throws a FormatException when the argument isn't an integer.
+	/// </summary>
+	public void WatchVideo(string bonusPoints)
+	{
+		ButtonClick();
+		cashAdded = int.Parse(bonusPoints);
+		if (string.IsNullOrEmpty(zoneId)) { zoneId = null; }
+		ShowOptions options = new ShowOptions();
+		options.resultCallback = HandleShowResult;
+		Advertisement.Show(zoneId, options);
+	}
+	void HandleShowResult(ShowResult result)
+	{
+		if (result == ShowResult.Finished)
+		{
+			adReward();
+		}
+		else
+		{
+			VideoNotShow();
 		}
 	}
 	public void adReward()
