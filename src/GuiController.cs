@@ -191,6 +191,7 @@ public class GuiController : MonoBehaviour {
 				SliderController.dogSelection = true;
 				PlayerSelection_Script.loadedLevelName = "Menu";
 				loadingPanel.SetActive (true);
+				SceneManager.LoadScene(PlayerSelection_Script.loadedLevelName);
 			}
 		}
 		//---------MissionComplete -------
@@ -217,6 +218,7 @@ public class GuiController : MonoBehaviour {
 				SliderController.dogSelection = true;
 				PlayerSelection_Script.loadedLevelName = "Menu";
 				loadingPanel.SetActive (true);
+				SceneManager.LoadScene(PlayerSelection_Script.loadedLevelName);
 			} else if (btnName == "DoubleCoins"){
 				ShowOptions options = new ShowOptions();
 				options.resultCallback = HandleShowResult;
