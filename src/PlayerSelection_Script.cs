@@ -65,10 +65,10 @@ public class PlayerSelection_Script : MonoBehaviour {
             this.gameObject.SetActive(false);
         }
 
-        // Recomputed every frame from the index. Both 0 and 3 map to "Only_de_aztec".
+        // Recomputed every frame from the index.
         if (BIKEIndex == 0)
         {
-            loadedLevelName = "Only_de_aztec";
+            loadedLevelName = "Only_de_city";
         }
         else if (BIKEIndex == 1)
         {
@@ -82,7 +82,7 @@ public class PlayerSelection_Script : MonoBehaviour {
         {
             loadedLevelName = "Only_de_aztec";
         }
-        if (BIKEIndex == 0)
+        if (BIKEIndex == 0 || PlayerPrefs.GetInt("isBIKE" + BIKEIndex + "Purchased") != 1)
             return;
         playButton.SetActive(true);
         buyButton.SetActive(false);
