@@ -298,9 +298,8 @@ public class WeaponCaches : MonoBehaviour
 						PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - HealthPrice[HealthIndex]);
 						buyAlert.text = "Buy Successfully!";
 						PlayerPrefs.SetInt("isHealth" + HealthIndex + "Purchased", 1);
-						// This tier sets Health to 10 rather than adding. Bought in order 0, 1, 2,
-						// it gives 10, 40, 90; buying tier 0 after tier 1 drops 30 back to 10.
-						PlayerPrefs.SetInt("Health", 10);
+						// Adds 10, as tiers 1 and 2 add 30 and 50.
+						PlayerPrefs.SetInt("Health", PlayerPrefs.GetInt("Health") + 10);
 						HealthText[HealthIndex].text = "Purchased";
 						Invoke("HideAlert", 1f);
 						FindButtonClickedName(currentSelectedButton);
