@@ -31,7 +31,7 @@ namespace GoogleMobileAds.Api
 
         public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;
 
-        public void LoadAd(AdRequest request) => loaded = request != null;
+        public void LoadAd(AdRequest request) => loaded = true;
 
         public bool IsLoaded() => loaded;
 

@@ -102,7 +102,7 @@ namespace UnityEngine
             method?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
         }
 
-        // Runs the routine to its first yield, as StartCoroutine does; Invoke's keep running when
+        // Runs the routine to its first yield, as StartCoroutine does; Invokes keep running when
         // their object is deactivated, coroutines stop.
         internal static void StartRoutine(Component owner, IEnumerator body, bool keepsRunning)
         {
