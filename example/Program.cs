@@ -99,10 +99,11 @@ public static class Program
 
     static void Report()
     {
-        foreach (var obj in Engine.Objects)
-            if (shown.TryGetValue(obj, out var was) && was != State(obj))
-                Console.WriteLine(obj.name + ": " + State(obj));
-        Baseline();
+        var now = Engine.Objects.ToDictionary(o => o, State);
+        foreach (var (obj, state) in now)
+            if (shown.TryGetValue(obj, out var was) && was != state)
+                Console.WriteLine(obj.name + ": " + state);
+        shown = now;
     }
 
     static void Baseline() => shown = Engine.Objects.ToDictionary(o => o, State);

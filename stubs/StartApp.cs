@@ -10,7 +10,7 @@ namespace StartApp
         public static void loadAd() => Console.WriteLine("startapp: load ad");
 
         public static void showSplash(SplashConfig config) =>
-            Console.WriteLine("startapp: splash " + config.appName + " " + config.theme + " " + config.orientation);
+            Console.WriteLine("startapp: splash " + config.appName + " " + config.logo + " " + config.theme + " " + config.orientation);
 
         public class SplashConfig
         {
