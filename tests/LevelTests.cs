@@ -78,12 +78,15 @@ public class LevelTests
         Assert.False(Game.Shown("BIKESelection"));
     }
 
-    [Fact]
-    public void GameOverDogSelectionOpensMapSelectionInTheMenu()
+    [Theory]
+    [InlineData("GameOverPanel")]
+    [InlineData("MissionCompletePanel")]
+    public void DogSelectionAfterALevelOpensMapSelectionInTheMenu(string panel)
     {
         Game.Level("Only_de_city", 0);
-        Game.Run("wait 60");
-        Assert.True(Game.Shown("GameOverPanel"));
+        if (panel == "GameOverPanel") Game.Run("wait 60");
+        else { KillAllEnemies(); Game.Run("wait 1"); }
+        Assert.True(Game.Shown(panel));
         Game.Run("GuiController BtnController DogSelection", "wait 0.1");
         Assert.Equal("Menu", Engine.scene);
         Assert.True(Game.Shown("BIKESelection"));
