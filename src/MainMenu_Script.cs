@@ -28,8 +28,7 @@ public class MainMenu_Script : MonoBehaviour
     void Start()
     {
         GameObject.Find("admob").SendMessage("RequestInterstitial");
-        // -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen on while the game runs.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         IsShow = false;
         StartAppWrapper.init();
         StartAppWrapper.loadAd();

@@ -1,5 +1,5 @@
-// Stand-in for Unity's PlayerPrefs, Time, Screen, Input, Application, Debug and Color: in memory,
-// printing to the console where Unity would open, log or quit.
+// Stand-in for Unity's PlayerPrefs, Time, Screen, SleepTimeout, Input, Application, Debug and
+// Color: in memory, printing to the console where Unity would open, log or quit.
 using System;
 using System.Collections.Generic;
 
@@ -25,6 +25,11 @@ namespace UnityEngine
     public static class Screen
     {
         public static int sleepTimeout;
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
     }
 
     public enum KeyCode { Escape }
