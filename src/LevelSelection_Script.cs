@@ -31,7 +31,6 @@ public class LevelSelection_Script : MonoBehaviour {
 	public GameObject de_nuke;
 	public AudioSource btnSound;
 
-	static Dictionary<string,int> cv;
 	void OnEnable(){
 	}
 	/// <summary>
